@@ -536,6 +536,8 @@ static void *export_thread(void *arg)
 	}
 	if (f && fclose(f))
 		result = 1;
+	if (result == 2)
+		remove(job->path); /* a cancelled export leaves no file */
 	if (export_cancelled(job) != 2)
 		job->handler(EXPORT_FINISHED, 0, result, job->user);
 	pthread_mutex_lock(&st->lock);
