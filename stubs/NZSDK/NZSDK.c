@@ -173,16 +173,22 @@ static int xml_tag(const char *xml, const char *name, char *out, size_t size)
 	return 1;
 }
 
+/* Seconds since 1970 of a local time whose year and month were read as written. */
+static time_t local_seconds(struct tm *tm)
+{
+	tm->tm_year -= 1900;
+	tm->tm_mon -= 1;
+	tm->tm_isdst = -1;
+	return mktime(tm);
+}
+
 static int parse_time(const char *text, time_t *t)
 {
 	struct tm tm = { 0 };
 	int n = 0;
 	if (sscanf(text, "%4d%2d%2d%2d%2d%2d%n", &tm.tm_year, &tm.tm_mon, &tm.tm_mday, &tm.tm_hour, &tm.tm_min, &tm.tm_sec, &n) != 6 || text[n])
 		return 0;
-	tm.tm_year -= 1900;
-	tm.tm_mon -= 1;
-	tm.tm_isdst = -1;
-	*t = mktime(&tm);
+	*t = local_seconds(&tm);
 	return 1;
 }
 
@@ -204,6 +210,12 @@ static double wall_clock(void)
 	struct timespec ts;
 	clock_gettime(CLOCK_REALTIME, &ts);
 	return ts.tv_sec + ts.tv_nsec / 1e9;
+}
+
+/* The frame after one due at due, taken at t; far behind, the count starts again from t. */
+static double next_frame(double due, double t)
+{
+	return (due < t - 1) ? t + FRAME_TIME : due + FRAME_TIME;
 }
 
 static void video_frame(nz_stream *s, int codec, int key, uint32_t width, uint32_t height)
@@ -270,7 +282,7 @@ static int take_live(nz_state *st, nz_stream *s)
 	for (int ch = 1; ch <= CHANNELS; ch++)
 		for (int sn = 1; sn <= 2; sn++) {
 			live_video *v = &st->video[ch][sn];
-			if (!v->open)
+			if (!v->open || (!v->audio_due && t < v->next_due))
 				continue;
 			s->channel = ch;
 			s->stream_number = sn;
@@ -288,9 +300,7 @@ static int take_live(nz_state *st, nz_stream *s)
 				s->data.audio.bits = 16;
 				return 1;
 			}
-			if (t < v->next_due)
-				continue;
-			v->next_due = (v->next_due < t - 1) ? t + FRAME_TIME : v->next_due + FRAME_TIME;
+			v->next_due = next_frame(v->next_due, t);
 			video_frame(s, H264, v->frames++ % 30 == 0, sn == 1 ? 1920 : 640, sn == 1 ? 1080 : 360);
 			v->audio_due = v->audio;
 			return 1;
@@ -322,7 +332,7 @@ static int take_playback(nz_state *st, nz_stream *s)
 			p->yuv_due = 0;
 			video_frame(s, YUV420P, 0, 1920, 1080);
 		} else {
-			p->next_due = (p->next_due < t - 1) ? t + FRAME_TIME : p->next_due + FRAME_TIME;
+			p->next_due = next_frame(p->next_due, t);
 			video_frame(s, H264, 1, 1920, 1080);
 			p->yuv_due = 1;
 		}
@@ -340,10 +350,7 @@ static int playback_play(playback *p, const char *command)
 	           &tm.tm_year, &tm.tm_mon, &tm.tm_mday, &tm.tm_hour, &tm.tm_min, &tm.tm_sec, &n) != 9 || command[n]
 	    || speed < 0 || speed > 9 || (strcmp(method, "forward") && strcmp(method, "backward")))
 		return 0;
-	tm.tm_year -= 1900;
-	tm.tm_mon -= 1;
-	tm.tm_isdst = -1;
-	p->position = mktime(&tm);
+	p->position = local_seconds(&tm);
 	p->speed = (speed == 0 ? 0.5 : speed) * (strcmp(method, "forward") ? -1 : 1);
 	p->playing = 1;
 	p->last = now();
