@@ -583,8 +583,8 @@ namespace NZSDK_CSharpSample
 			// length is read back but the string is taken up to its terminator instead.
 			Marshal.WriteInt32( ptrXmlLength, 0 );
 
-			// out : xmlBuffer address
-			GCHandle gc = GCHandle.Alloc( IntPtr.Size, GCHandleType.Pinned );
+			// out : xmlBuffer address, starting as a null address of pointer size
+			GCHandle gc = GCHandle.Alloc( IntPtr.Zero, GCHandleType.Pinned );
 			IntPtr ptrXmlBuffer = gc.AddrOfPinnedObject();
 
 
@@ -595,7 +595,8 @@ namespace NZSDK_CSharpSample
 			int xmlLength = Marshal.ReadInt32( ptrXmlLength );
 			// The native call writes the address of its own buffer into the pinned slot; that
 			// buffer is read as an ANSI string and must go back through NZ_VMS_ReleaseData, not
-			// FreeHGlobal. A null address gives a null string here.
+			// FreeHGlobal. A call that writes no address leaves the slot null: a null string
+			// here, and NULL to NZ_VMS_ReleaseData.
 			IntPtr ptrXmlData = Marshal.ReadIntPtr( ptrXmlBuffer );
 			data = Marshal.PtrToStringAnsi( ptrXmlData );
 			_NZVMSReleaseData( ptrXmlData );

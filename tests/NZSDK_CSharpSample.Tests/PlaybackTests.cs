@@ -159,5 +159,17 @@ namespace NZSDK_CSharpSample.Tests
                 Assert.Null(data);
             });
         }
+
+        [Fact]
+        public void DataIsRefusedWithNoAddressOffAnNvr()
+        {
+            Ui.Run(form =>
+            {
+                Ui.Connect(form, NZSDK.SDKKinds.RHINO);
+                string data = "";
+                Assert.False(Ui.Page<PageNZSdkLive>(form).SDK.GetDatas(NZSDK.VmsDataTypes.Camera, ref data));
+                Assert.Null(data);
+            });
+        }
     }
 }
