@@ -76,7 +76,7 @@ namespace NZSDK_CSharpSample.Tests
         }
 
         /// <summary>
-        /// Fills in the connection fields and clicks Connect; an NVR gets port 8000.
+        /// Fills in the connection fields, on port 8000 for every kind, and clicks Connect.
         /// </summary>
         public static void Connect(MainForm form, NZSDK.SDKKinds kind, string address = "localhost")
         {
