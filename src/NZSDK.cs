@@ -539,14 +539,15 @@ namespace NZSDK_CSharpSample
 		// connect
 		public bool Connect( string address, string port, string loginId, string password )
 		{
+			// NVR takes the port as a number packed into the pointer argument, so a non-numeric port
+			// throws FormatException here, before any buffer is allocated or native call made.
+			IntPtr nvrPort = ( sdkKind == SDKKinds.NVR ) ? new IntPtr( int.Parse( port ) ) : IntPtr.Zero;
 			IntPtr ptrAddress = Marshal.StringToHGlobalUni( address );
 			IntPtr ptrLoginId = Marshal.StringToHGlobalUni( loginId );
 			IntPtr ptrPassword = Marshal.StringToHGlobalUni( password );
 			bool ret = false;
 
-			// RHINO and NRS take the port as a wide string; NVR takes it as a number packed into
-			// the pointer argument, so a non-numeric port throws FormatException before any native
-			// call.
+			// RHINO and NRS take the port as a wide string; NVR takes the number read above.
 			switch ( sdkKind )
 			{
 				case SDKKinds.RHINO:
@@ -559,7 +560,7 @@ namespace NZSDK_CSharpSample
 					break;
 
 				case SDKKinds.NVR:
-					ret = Command( Commands.Connect, ptrAddress, new IntPtr( int.Parse( port ) ), ptrLoginId, ptrPassword );
+					ret = Command( Commands.Connect, ptrAddress, nvrPort, ptrLoginId, ptrPassword );
 					break;
 			}
 			Marshal.FreeHGlobal( ptrAddress );
@@ -854,9 +855,8 @@ namespace NZSDK_CSharpSample
 			// Times use yyyyMMddHHmmss, e.g. 1:05:09 PM on 31 Jan 2020 becomes 20200131130509.
 			sdkOptions += string.Format( "\t<FromTime>{0}</FromTime>\r\n", fromTime.ToString( "yyyyMMddHHmmss" ) );
 			sdkOptions += string.Format( "\t<ToTime>{0}</ToTime>\r\n", toTime.ToString( "yyyyMMddHHmmss" ) );
-			// The path is inserted as-is; characters such as '<' or '&' are not escaped into the
-			// XML.
-			sdkOptions += string.Format( "\t<Path>{0}</Path>\r\n", path );
+			// Characters such as '<' or '&' in the path are escaped for the XML.
+			sdkOptions += string.Format( "\t<Path>{0}</Path>\r\n", System.Security.SecurityElement.Escape( path ) );
 			sdkOptions += "\t<MaxSize>2104533975</MaxSize>\r\n";
 			sdkOptions += "\t<Timeout>60</Timeout>\r\n";
 			// Gives e.g. Camera_3_20200131130509_20200131131509 for camera 3 over a ten-minute
@@ -886,7 +886,7 @@ namespace NZSDK_CSharpSample
 			string sdkOptions = "<Export>\r\n";
 			sdkOptions += string.Format( "\t<FromTime>{0}</FromTime>\r\n", fromTime.ToString( "yyyyMMddHHmmss" ) );
 			sdkOptions += string.Format( "\t<ToTime>{0}</ToTime>\r\n", toTime.ToString( "yyyyMMddHHmmss" ) );
-			sdkOptions += string.Format( "\t<Path>{0}</Path>\r\n", path );
+			sdkOptions += string.Format( "\t<Path>{0}</Path>\r\n", System.Security.SecurityElement.Escape( path ) );
 			// Image format is sent lower-cased by name, e.g. Png becomes "png", so renaming enum
 			// members changes the value sent.
 			sdkOptions += string.Format( "\t<ImageFormat>{0}</ImageFormat>\r\n", format.ToString().ToLower() );

@@ -143,19 +143,20 @@ namespace NZSDK_CSharpSample
                     this.sdk.CloseEvent();
 
                 this.sdk.CloseVideo(this.DeviceID, this.StreamNumber);
+            }
 
-                // This is null when nothing was opened or after an earlier close, so the join is
-                // skipped.
-                if (this.streamDispatcher != null)
-                {
-                    this.exitStreamDispatcher = true;
+            // This is null when nothing was opened or after an earlier close, so the join is
+            // skipped. The lock is not held here, so a status update can finish while the thread
+            // is joined.
+            if (this.streamDispatcher != null)
+            {
+                this.exitStreamDispatcher = true;
 
-                    // The thread gets up to 5 seconds to see the exit flag before it is aborted.
-                    if (!this.streamDispatcher.Join(5000))
-                        this.streamDispatcher.Abort();
+                // The thread gets up to 5 seconds to see the exit flag before it is aborted.
+                if (!this.streamDispatcher.Join(5000))
+                    this.streamDispatcher.Abort();
 
-                    this.streamDispatcher = null;
-                }
+                this.streamDispatcher = null;
             }
         }
 
@@ -174,6 +175,10 @@ namespace NZSDK_CSharpSample
             this.motionEventRaised = false;
             this.alarmEventRaised = false;
 
+            // Read before the stream thread starts, so text that is not a number throws with no
+            // thread left running.
+            int deviceId = this.DeviceID;
+
             // 스트림 처리 쓰레드 시작
             this.streamDispatcher = new Thread(OnStreamHandler);
             this.exitStreamDispatcher = false;
@@ -183,7 +188,7 @@ namespace NZSDK_CSharpSample
             this.streamDispatcher.Start(this.sdk.SDKKind == NZSDK.SDKKinds.NVR ? this.NrsID : 0);
 
             // 영상 열기
-            if (!this.sdk.OpenVideo(this.DeviceID, this.StreamNumber, this.pictureBox1.Handle))
+            if (!this.sdk.OpenVideo(deviceId, this.StreamNumber, this.pictureBox1.Handle))
             {
                 // 영상 열기 실패시 스트림 처리 쓰레드 종료
                 this.exitStreamDispatcher = true;
@@ -228,6 +233,8 @@ namespace NZSDK_CSharpSample
 
                 // 영상열기 버튼 비활성화
                 this.butOpen.Enabled = false;
+                // The ID stays as opened until Close, which closes the video by it.
+                this.txtDeviceID.ReadOnly = true;
             }
         }
 
@@ -243,6 +250,7 @@ namespace NZSDK_CSharpSample
 
             // 영상열기 버튼 활성화
             this.butOpen.Enabled = true;
+            this.txtDeviceID.ReadOnly = false;
         }
 
         /// <summary>
@@ -291,8 +299,7 @@ namespace NZSDK_CSharpSample
                                     this.videoCodec = stream.Data.Video.Codec;
 
                                     // UpdateStreamStatus runs under objDispatcher, the same lock
-                                    // Close holds while it closes the streams and joins this
-                                    // thread.
+                                    // Close holds while it closes the streams.
                                     lock (this.objDispatcher)
                                     {
                                         this.UpdateStreamStatus();
@@ -357,14 +364,14 @@ namespace NZSDK_CSharpSample
             // InvokeRequired == true 라면 Invoke( 델리게이트 ) 호출 필요
             if (this.InvokeRequired)
             {
-                // This marshals the call onto the UI thread. Invoke blocks this stream thread
-                // until the UI thread has run the update.
+                // This posts the call to the UI thread. BeginInvoke does not wait for it, so a
+                // busy or closing UI thread never holds up this stream thread.
                 MethodInvoker methodInvoker = () =>
                 {
                     this.UpdateStreamStatus();
                 };
 
-                this.Invoke(methodInvoker);
+                this.BeginInvoke(methodInvoker);
             }
             else
             {

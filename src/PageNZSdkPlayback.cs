@@ -156,8 +156,8 @@ namespace NZSDK_CSharpSample {
 									videoHeight = stream.Data.Video.Height;
 									videoCodec = stream.Data.Video.Codec;
 
-									// Close holds the same lock, so a status update and a close
-									// never run at the same time.
+									// Close holds the same lock while it closes the playback, so
+									// a status update and that close never run at the same time.
 									lock (objDispatcher) {
 										UpdateStreamStatus();
 									}
@@ -179,12 +179,12 @@ namespace NZSDK_CSharpSample {
 		}
 
 		/// <summary>
-		/// Called from the worker thread; Invoke blocks it until the UI thread has applied the
-		/// text.
+		/// Called from the worker thread; BeginInvoke posts the text to the UI thread without
+		/// waiting, so a busy or closing UI thread never holds up the worker.
 		/// </summary>
 		private void UpdateStreamStatus() {
 			if (InvokeRequired)
-				Invoke(new MethodInvoker(() => { UpdateStreamStatus(); }));
+				BeginInvoke(new MethodInvoker(() => { UpdateStreamStatus(); }));
 			else {
 				var status = String.Format("Resolution : {0} x {1}, Codec : {2}", videoWidth, videoHeight, videoCodec);
 				txtStreamStatus.Text = status;
@@ -193,7 +193,7 @@ namespace NZSDK_CSharpSample {
 
 		private void UpdatePlayTime() {
 			if (InvokeRequired)
-				Invoke(new MethodInvoker(() => { UpdatePlayTime(); }));
+				BeginInvoke(new MethodInvoker(() => { UpdatePlayTime(); }));
 			else
 				dtpPlaybackTime.Value = playTime;
 		}
@@ -241,9 +241,9 @@ namespace NZSDK_CSharpSample {
 			if (InvokeRequired)
 				Invoke(new MethodInvoker(() => { OnExportSucceed(); }));
 			else {
-				// Only video export disables Start, so only video re-enables it. The kind is read
-				// from the current selection, not from the one used at start.
-				if (SelectedExportKind == ExportKind.Video) {
+				// Only video export disables Start, so only a disabled Start is re-enabled, whatever
+				// kind is selected now.
+				if (!butExportStart.Enabled) {
 					butExportStart.Enabled = true;
 					progressBar1.Value = 100;
 				}
@@ -254,7 +254,7 @@ namespace NZSDK_CSharpSample {
 			if (InvokeRequired)
 				Invoke(new MethodInvoker(() => { OnExportFailed(); }));
 			else {
-				if (SelectedExportKind == ExportKind.Video) {
+				if (!butExportStart.Enabled) {
 					butExportStart.Enabled = true;
 				}
 			}
@@ -264,7 +264,7 @@ namespace NZSDK_CSharpSample {
 			if (InvokeRequired)
 				Invoke(new MethodInvoker(() => { OnExportCanceled(); }));
 			else {
-				if (SelectedExportKind == ExportKind.Video) {
+				if (!butExportStart.Enabled) {
 					butExportStart.Enabled = true;
 				}
 			}
@@ -274,18 +274,19 @@ namespace NZSDK_CSharpSample {
 		#region Public Methods
 		/// <summary>
 		/// Closes the SDK session first, then stops the worker, waiting up to 5 s before aborting
-		/// it. Clearing the field makes a second Close skip the join.
+		/// it; the lock is not held while waiting, so a status update can finish. Clearing the
+		/// field makes a second Close skip the join.
 		/// </summary>
 		public void Close() {
 			lock (objDispatcher) {
 				sdk.ClosePlaybackVideo(DeviceID);
+			}
 
-				if (streamDispatcher != null) {
-					exitStreamDispatcher = true;
-					if (!streamDispatcher.Join(5000))
-						streamDispatcher.Abort();
-					streamDispatcher = null;
-				}
+			if (streamDispatcher != null) {
+				exitStreamDispatcher = true;
+				if (!streamDispatcher.Join(5000))
+					streamDispatcher.Abort();
+				streamDispatcher = null;
 			}
 		}
 		#endregion
@@ -296,11 +297,13 @@ namespace NZSDK_CSharpSample {
 		/// down like Close. Settings are saved only on success.
 		/// </summary>
 		private void butOpen_Click(object sender, EventArgs e) {
+			// Read before the worker starts, so text that is not a number leaves no worker running.
+			int deviceId = DeviceID;
 			streamDispatcher = new Thread(new ParameterizedThreadStart(OnStreamHandler));
 			exitStreamDispatcher = false;
 			streamDispatcher.Start(NrsID);
 
-			bool result = sdk.OpenPlaybackVideo(DeviceID, pictureBox1.Handle);
+			bool result = sdk.OpenPlaybackVideo(deviceId, pictureBox1.Handle);
 			if (!result) {
 				exitStreamDispatcher = true;
 				if (!streamDispatcher.Join(5000))
@@ -312,6 +315,8 @@ namespace NZSDK_CSharpSample {
 				NZSDK_CSharpSample.Properties.Settings.Default.Save();
 
 				butOpen.Enabled = false;
+				// The ID stays as opened until Close, which closes the playback by it.
+				txtDeviceID.ReadOnly = true;
 				tabControl1.Enabled = true;
 			}
 		}
@@ -320,6 +325,7 @@ namespace NZSDK_CSharpSample {
 			Close();
 
 			butOpen.Enabled = true;
+			txtDeviceID.ReadOnly = false;
 			tabControl1.Enabled = false;
 		}
 
@@ -395,9 +401,9 @@ namespace NZSDK_CSharpSample {
 		}
 
 		private void butExportStart_Click(object sender, EventArgs e) {
-			// Requires start strictly before end, even for images where the end picker is
-			// disabled.
-			if (dtpStartDateTime.Value >= dtpEndDateTime.Value)
+			// Video requires start strictly before end; an image takes the start alone, its end
+			// picker being disabled.
+			if (SelectedExportKind == ExportKind.Video && dtpStartDateTime.Value >= dtpEndDateTime.Value)
 				return;
 
 			progressBar1.Value = 0;

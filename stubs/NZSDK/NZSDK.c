@@ -159,17 +159,25 @@ static char *utf8(intptr_t arg)
 	return out;
 }
 
-/* Copies the text of <name>...</name> in xml into out; 0 when the tag is missing. */
+/* Copies the text of <name>...</name> in xml into out, its entities such as &amp; read as the
+   characters they stand for; 0 when the tag is missing. */
 static int xml_tag(const char *xml, const char *name, char *out, size_t size)
 {
+	static const char *entities[] = { "&amp;", "&lt;", "&gt;", "&quot;", "&apos;" }, chars[] = "&<>\"'";
 	char open[64], close[64];
 	snprintf(open, sizeof open, "<%s>", name);
 	snprintf(close, sizeof close, "</%s>", name);
 	const char *b = strstr(xml, open), *e;
 	if (!b || !(e = strstr(b += strlen(open), close)) || (size_t)(e - b) >= size)
 		return 0;
-	memcpy(out, b, e - b);
-	out[e - b] = 0;
+	while (b < e) {
+		int i = 0;
+		while (i < 5 && strncmp(b, entities[i], strlen(entities[i])))
+			i++;
+		*out++ = i < 5 ? chars[i] : *b;
+		b += i < 5 ? strlen(entities[i]) : 1;
+	}
+	*out = 0;
 	return 1;
 }
 

@@ -54,6 +54,21 @@ namespace NZSDK_CSharpSample.Tests
         }
 
         [Fact]
+        public void CloseReturnsWhileTheStreamThreadWaitsToShowAnEvent()
+        {
+            Ui.Run(form =>
+            {
+                var page = Open(form, NZSDK.SDKKinds.RHINO, "1", events: true);
+                // motion clears after 2 seconds, and its status update now waits on this busy UI thread
+                Thread.Sleep(2500);
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                Ui.Click(Ui.Get<Button>(page, "butClose"));
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 2000);
+                Assert.True(Ui.Until(() => Ui.Get<TextBox>(page, "txtStreamStatus").Text == "Resolution : 640 x 360, Codec : H264 , Events : Alarm"));
+            });
+        }
+
+        [Fact]
         public void NvrLiveStreamComesOnlyThroughItsNrs()
         {
             Ui.Run(form =>

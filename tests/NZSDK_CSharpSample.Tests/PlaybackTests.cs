@@ -68,6 +68,23 @@ namespace NZSDK_CSharpSample.Tests
         }
 
         [Fact]
+        public void CloseReturnsWhileTheStreamThreadWaitsToShowThePlayTime()
+        {
+            Ui.Run(form =>
+            {
+                var page = Open(form, NZSDK.SDKKinds.NVR);
+                Ui.Get<DateTimePicker>(page, "dtpPlaybackTime").Value = From;
+                Ui.Get<RadioButton>(page, "rdoForward").Checked = true;
+                Assert.True(Ui.Until(() => Ui.Get<TextBox>(page, "txtStreamStatus").Text != ""));
+                // the next second of play time now waits on this busy UI thread
+                Thread.Sleep(1500);
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                Ui.Click(Ui.Get<Button>(page, "butClose"));
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 2000);
+            });
+        }
+
+        [Fact]
         public void PlayCommandNeedsAnOpenPlayback()
         {
             Ui.Run(form =>

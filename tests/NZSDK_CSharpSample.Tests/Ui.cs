@@ -39,8 +39,9 @@ namespace NZSDK_CSharpSample.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(60000), "the UI thread hung");
             failure?.Throw();
         }
 
