@@ -264,95 +264,105 @@ namespace NZSDK_CSharpSample
             IntPtr streamBuffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NZSDK.Stream)));
 
             // The loop polls until the UI thread sets exitStreamDispatcher; the buffer allocated
-            // above is freed only after the loop ends.
-            while (!this.exitStreamDispatcher)
+            // above is freed in the finally below, also when the thread is aborted or a call throws.
+            try
             {
-                bool bResult = false;
-
-                if (this.sdk.SDKKind == NZSDK.SDKKinds.NVR)
-                    bResult = this.sdk.GetStream(NZSDK.SessionTypes.Live, (int)obj, streamBuffer);
-                else
-                    bResult = this.sdk.GetStream(streamBuffer);
-
-                // ReleaseStream runs only when GetStream succeeded; on failure Sleep(0) yields the
-                // time slice and the loop polls again.
-                if (bResult)
+                while (!this.exitStreamDispatcher)
                 {
-                    // NZSDK가 넘겨준 스트림 데이터 해석
-                    NZSDK.Stream stream = (NZSDK.Stream)Marshal.PtrToStructure(streamBuffer, typeof(NZSDK.Stream));
+                    bool bResult = false;
 
-                    switch (stream.Type)
+                    if (this.sdk.SDKKind == NZSDK.SDKKinds.NVR)
+                        bResult = this.sdk.GetStream(NZSDK.SessionTypes.Live, (int)obj, streamBuffer);
+                    else
+                        bResult = this.sdk.GetStream(streamBuffer);
+
+                    // ReleaseStream runs only when GetStream succeeded; on failure Sleep(0) yields the
+                    // time slice and the loop polls again.
+                    if (bResult)
                     {
-                        case NZSDK.StreamTypes.Video:
-                            // 비디오 프레임인 경우
-                            if (stream.Data.Video.Codec != NZSDK.CodecKinds.YUV420P)
-                            {
-                                // Status is refreshed only when width, height or codec changes.
-                                // For example, a run of 1280 x 720 frames triggers one UI update,
-                                // not one per frame.
-                                if (this.videoWidth != stream.Data.Video.Width ||
-                                    this.videoHeight != stream.Data.Video.Height ||
-                                    this.videoCodec != stream.Data.Video.Codec)
-                                {
-                                    this.videoWidth = stream.Data.Video.Width;
-                                    this.videoHeight = stream.Data.Video.Height;
-                                    this.videoCodec = stream.Data.Video.Codec;
+                        try
+                        {
+                            // NZSDK가 넘겨준 스트림 데이터 해석
+                            NZSDK.Stream stream = (NZSDK.Stream)Marshal.PtrToStructure(streamBuffer, typeof(NZSDK.Stream));
 
-                                    // UpdateStreamStatus runs under objDispatcher, the same lock
-                                    // Close holds while it closes the streams.
-                                    lock (this.objDispatcher)
-                                    {
-                                        this.UpdateStreamStatus();
-                                    }
-                                }
-                            }
-                            break;
-                        case NZSDK.StreamTypes.Audio:
-                            // 오디오 프레임인 경우
-                            break;
-                        case NZSDK.StreamTypes.Event:
-                            // 이벤트 발생인 경우
-                            switch (stream.Data.Event.Event)
+                            switch (stream.Type)
                             {
-                                case NZSDK.EventTypes.Motion:
-                                    // Only a change in the trigger state, raised or cleared,
-                                    // redraws the status; repeated identical events are ignored.
-                                    if (this.motionEventRaised != stream.Data.Event.Triggered)
+                                case NZSDK.StreamTypes.Video:
+                                    // 비디오 프레임인 경우
+                                    if (stream.Data.Video.Codec != NZSDK.CodecKinds.YUV420P)
                                     {
-                                        this.motionEventRaised = stream.Data.Event.Triggered;
-
-                                        lock (this.objDispatcher)
+                                        // Status is refreshed only when width, height or codec changes.
+                                        // For example, a run of 1280 x 720 frames triggers one UI update,
+                                        // not one per frame.
+                                        if (this.videoWidth != stream.Data.Video.Width ||
+                                            this.videoHeight != stream.Data.Video.Height ||
+                                            this.videoCodec != stream.Data.Video.Codec)
                                         {
-                                            this.UpdateStreamStatus();
+                                            this.videoWidth = stream.Data.Video.Width;
+                                            this.videoHeight = stream.Data.Video.Height;
+                                            this.videoCodec = stream.Data.Video.Codec;
+
+                                            // UpdateStreamStatus runs under objDispatcher, the same lock
+                                            // Close holds while it closes the streams.
+                                            lock (this.objDispatcher)
+                                            {
+                                                this.UpdateStreamStatus();
+                                            }
                                         }
                                     }
                                     break;
-                                case NZSDK.EventTypes.Alarm:
-                                    // Same transition rule as for motion, tracked separately so
-                                    // both flags can be shown at once.
-                                    if (this.alarmEventRaised != stream.Data.Event.Triggered)
+                                case NZSDK.StreamTypes.Audio:
+                                    // 오디오 프레임인 경우
+                                    break;
+                                case NZSDK.StreamTypes.Event:
+                                    // 이벤트 발생인 경우
+                                    switch (stream.Data.Event.Event)
                                     {
-                                        this.alarmEventRaised = stream.Data.Event.Triggered;
+                                        case NZSDK.EventTypes.Motion:
+                                            // Only a change in the trigger state, raised or cleared,
+                                            // redraws the status; repeated identical events are ignored.
+                                            if (this.motionEventRaised != stream.Data.Event.Triggered)
+                                            {
+                                                this.motionEventRaised = stream.Data.Event.Triggered;
+
+                                                lock (this.objDispatcher)
+                                                {
+                                                    this.UpdateStreamStatus();
+                                                }
+                                            }
+                                            break;
+                                        case NZSDK.EventTypes.Alarm:
+                                            // Same transition rule as for motion, tracked separately so
+                                            // both flags can be shown at once.
+                                            if (this.alarmEventRaised != stream.Data.Event.Triggered)
+                                            {
+                                                this.alarmEventRaised = stream.Data.Event.Triggered;
                                         
-                                        lock (this.objDispatcher)
-                                        {
-                                            this.UpdateStreamStatus();
-                                        }
+                                                lock (this.objDispatcher)
+                                                {
+                                                    this.UpdateStreamStatus();
+                                                }
+                                            }
+                                            break;
                                     }
                                     break;
                             }
-                            break;
+                        }
+                        finally
+                        {
+                            // 사용한 스트림 데이터는 직접 NZSDK에 반납해야 함
+                            this.sdk.ReleaseStream(streamBuffer);
+                        }
                     }
-
-                    // 사용한 스트림 데이터는 직접 NZSDK에 반납해야 함
-                    this.sdk.ReleaseStream(streamBuffer);
+                    else
+                        Thread.Sleep(0);
                 }
-                else
-                    Thread.Sleep(0);
             }
-
-            // 할당 받은 메모리 공간 해제
-            Marshal.FreeHGlobal(streamBuffer);
+            finally
+            {
+                // 할당 받은 메모리 공간 해제
+                Marshal.FreeHGlobal(streamBuffer);
+            }
         }
 
         /// <summary>

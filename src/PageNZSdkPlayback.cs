@@ -111,71 +111,76 @@ namespace NZSDK_CSharpSample {
 		#region Private Methods
 		/// <summary>
 		/// Worker loop for one playback session; obj is the boxed NRS ID. One unmanaged buffer
-		/// sized for NZSDK.Stream is reused for every poll and freed only after the loop exits.
+		/// sized for NZSDK.Stream is reused for every poll and freed once the loop exits, also
+		/// by an exception or an abort.
 		/// </summary>
 		private void OnStreamHandler(object obj) {
 			var handle = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NZSDK.Stream)));
 
-			while (!exitStreamDispatcher) {
-				bool hasStream = sdk.GetStream(NZSDK.SessionTypes.Playback, (int)obj, handle);
-				if (hasStream) {
-					NZSDK.Stream stream = (NZSDK.Stream)Marshal.PtrToStructure(handle, typeof(NZSDK.Stream));
+			try {
+				while (!exitStreamDispatcher) {
+					bool hasStream = sdk.GetStream(NZSDK.SessionTypes.Playback, (int)obj, handle);
+					if (hasStream) {
+						try {
+							NZSDK.Stream stream = (NZSDK.Stream)Marshal.PtrToStructure(handle, typeof(NZSDK.Stream));
 
-					switch (stream.Type) {
-						case NZSDK.StreamTypes.Video:
-							// YUV420P frames only move the displayed play time; other codecs feed
-							// the resolution and codec status.
-							if (stream.Data.Video.Codec == NZSDK.CodecKinds.YUV420P) {
-								// Compared down to the second, so the picker is touched at most
-								// once per second of stream time, not per frame.
-								if (playTime.Year != stream.SystemTime.Year
-									|| playTime.Month != stream.SystemTime.Month
-									|| playTime.Day != stream.SystemTime.Day
-									|| playTime.Hour != stream.SystemTime.Hour
-									|| playTime.Minute != stream.SystemTime.Minute
-									|| playTime.Second != stream.SystemTime.Second) {
-									// An out-of-range field from the stream makes this constructor
-									// throw on the worker thread.
-									playTime = new DateTime(
-										(Int32)stream.SystemTime.Year,
-										(Int32)stream.SystemTime.Month,
-										(Int32)stream.SystemTime.Day,
-										(Int32)stream.SystemTime.Hour,
-										(Int32)stream.SystemTime.Minute,
-										(Int32)stream.SystemTime.Second,
-										(Int32)stream.SystemTime.Milliseconds);
+							switch (stream.Type) {
+								case NZSDK.StreamTypes.Video:
+									// YUV420P frames only move the displayed play time; other codecs feed
+									// the resolution and codec status.
+									if (stream.Data.Video.Codec == NZSDK.CodecKinds.YUV420P) {
+										// Compared down to the second, so the picker is touched at most
+										// once per second of stream time, not per frame.
+										if (playTime.Year != stream.SystemTime.Year
+											|| playTime.Month != stream.SystemTime.Month
+											|| playTime.Day != stream.SystemTime.Day
+											|| playTime.Hour != stream.SystemTime.Hour
+											|| playTime.Minute != stream.SystemTime.Minute
+											|| playTime.Second != stream.SystemTime.Second) {
+											// An out-of-range field from the stream makes this constructor
+											// throw on the worker thread.
+											playTime = new DateTime(
+												(Int32)stream.SystemTime.Year,
+												(Int32)stream.SystemTime.Month,
+												(Int32)stream.SystemTime.Day,
+												(Int32)stream.SystemTime.Hour,
+												(Int32)stream.SystemTime.Minute,
+												(Int32)stream.SystemTime.Second,
+												(Int32)stream.SystemTime.Milliseconds);
 
-									UpdatePlayTime();
-								}
-							} else {
-								// Status text is refreshed only when size or codec differs from
-								// the last frame seen.
-								if (videoWidth != stream.Data.Video.Width || videoHeight != stream.Data.Video.Height || videoCodec != stream.Data.Video.Codec) {
-									// Video Resolution Changed
-									videoWidth = stream.Data.Video.Width;
-									videoHeight = stream.Data.Video.Height;
-									videoCodec = stream.Data.Video.Codec;
+											UpdatePlayTime();
+										}
+									} else {
+										// Status text is refreshed only when size or codec differs from
+										// the last frame seen.
+										if (videoWidth != stream.Data.Video.Width || videoHeight != stream.Data.Video.Height || videoCodec != stream.Data.Video.Codec) {
+											// Video Resolution Changed
+											videoWidth = stream.Data.Video.Width;
+											videoHeight = stream.Data.Video.Height;
+											videoCodec = stream.Data.Video.Codec;
 
-									// Close holds the same lock while it closes the playback, so
-									// a status update and that close never run at the same time.
-									lock (objDispatcher) {
-										UpdateStreamStatus();
+											// Close holds the same lock while it closes the playback, so
+											// a status update and that close never run at the same time.
+											lock (objDispatcher) {
+												UpdateStreamStatus();
+											}
+										}
 									}
-								}
+									break;
+								case NZSDK.StreamTypes.Audio:
+									break;
 							}
-							break;
-						case NZSDK.StreamTypes.Audio:
-							break;
-					}
-
-					// Every stream taken by GetStream is handed back before the next poll reuses
-					// the buffer.
-					sdk.ReleaseStream(handle);
-				} else
-					Thread.Sleep(0);
+						} finally {
+							// Every stream taken by GetStream is handed back before the next poll reuses
+							// the buffer, also when handling it throws or the thread is aborted.
+							sdk.ReleaseStream(handle);
+						}
+					} else
+						Thread.Sleep(0);
+				}
+			} finally {
+				Marshal.FreeHGlobal(handle);
 			}
-
-			Marshal.FreeHGlobal(handle);
 		}
 
 		/// <summary>
