@@ -115,14 +115,14 @@ namespace NZSDK_CSharpSample {
 		/// by an exception or an abort.
 		/// </summary>
 		private void OnStreamHandler(object obj) {
-			var handle = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NZSDK.Stream)));
+			var streamBuffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NZSDK.Stream)));
 
 			try {
 				while (!exitStreamDispatcher) {
-					bool hasStream = sdk.GetStream(NZSDK.SessionTypes.Playback, (int)obj, handle);
+					bool hasStream = sdk.GetStream(NZSDK.SessionTypes.Playback, (int)obj, streamBuffer);
 					if (hasStream) {
 						try {
-							NZSDK.Stream stream = (NZSDK.Stream)Marshal.PtrToStructure(handle, typeof(NZSDK.Stream));
+							NZSDK.Stream stream = (NZSDK.Stream)Marshal.PtrToStructure(streamBuffer, typeof(NZSDK.Stream));
 
 							switch (stream.Type) {
 								case NZSDK.StreamTypes.Video:
@@ -173,13 +173,13 @@ namespace NZSDK_CSharpSample {
 						} finally {
 							// Every stream taken by GetStream is handed back before the next poll reuses
 							// the buffer, also when handling it throws or the thread is aborted.
-							sdk.ReleaseStream(handle);
+							sdk.ReleaseStream(streamBuffer);
 						}
 					} else
 						Thread.Sleep(0);
 				}
 			} finally {
-				Marshal.FreeHGlobal(handle);
+				Marshal.FreeHGlobal(streamBuffer);
 			}
 		}
 
@@ -474,7 +474,7 @@ namespace NZSDK_CSharpSample {
 			this.butPause = new Button();
 			this.dtpPlaybackTime = new DateTimePicker();
 			this.label1 = new Label();
-			this.prbExport = new TabPage();
+			this.tabPageExport = new TabPage();
 			this.label3 = new Label();
 			this.progressBar1 = new ProgressBar();
 			this.butExportStop = new Button();
@@ -499,7 +499,7 @@ namespace NZSDK_CSharpSample {
 			((ISupportInitialize)(this.pictureBox1)).BeginInit();
 			this.tabControl1.SuspendLayout();
 			this.tabPageGeneral.SuspendLayout();
-			this.prbExport.SuspendLayout();
+			this.tabPageExport.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// txtStreamStatus
@@ -562,7 +562,7 @@ namespace NZSDK_CSharpSample {
 			// 
 			this.tabControl1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.tabControl1.Controls.Add(this.tabPageGeneral);
-			this.tabControl1.Controls.Add(this.prbExport);
+			this.tabControl1.Controls.Add(this.tabPageExport);
 			this.tabControl1.Location = new Point(335, 44);
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.SelectedIndex = 0;
@@ -660,30 +660,30 @@ namespace NZSDK_CSharpSample {
 			this.label1.TabIndex = 0;
 			this.label1.Text = "Playback Time : ";
 			// 
-			// prbExport
+			// tabPageExport
 			// 
-			this.prbExport.Controls.Add(this.label3);
-			this.prbExport.Controls.Add(this.progressBar1);
-			this.prbExport.Controls.Add(this.butExportStop);
-			this.prbExport.Controls.Add(this.butExportStart);
-			this.prbExport.Controls.Add(this.cboFormat);
-			this.prbExport.Controls.Add(this.lblFormat);
-			this.prbExport.Controls.Add(this.butExportBrowse);
-			this.prbExport.Controls.Add(this.txtExportPath);
-			this.prbExport.Controls.Add(this.label5);
-			this.prbExport.Controls.Add(this.cboExportKind);
-			this.prbExport.Controls.Add(this.label4);
-			this.prbExport.Controls.Add(this.dtpEndDateTime);
-			this.prbExport.Controls.Add(this.dtpStartDateTime);
-			this.prbExport.Controls.Add(this.lblEndDateTime);
-			this.prbExport.Controls.Add(this.label2);
-			this.prbExport.Location = new Point(4, 23);
-			this.prbExport.Name = "prbExport";
-			this.prbExport.Padding = new Padding(3);
-			this.prbExport.Size = new Size(346, 305);
-			this.prbExport.TabIndex = 1;
-			this.prbExport.Text = "Export";
-			this.prbExport.UseVisualStyleBackColor = true;
+			this.tabPageExport.Controls.Add(this.label3);
+			this.tabPageExport.Controls.Add(this.progressBar1);
+			this.tabPageExport.Controls.Add(this.butExportStop);
+			this.tabPageExport.Controls.Add(this.butExportStart);
+			this.tabPageExport.Controls.Add(this.cboFormat);
+			this.tabPageExport.Controls.Add(this.lblFormat);
+			this.tabPageExport.Controls.Add(this.butExportBrowse);
+			this.tabPageExport.Controls.Add(this.txtExportPath);
+			this.tabPageExport.Controls.Add(this.label5);
+			this.tabPageExport.Controls.Add(this.cboExportKind);
+			this.tabPageExport.Controls.Add(this.label4);
+			this.tabPageExport.Controls.Add(this.dtpEndDateTime);
+			this.tabPageExport.Controls.Add(this.dtpStartDateTime);
+			this.tabPageExport.Controls.Add(this.lblEndDateTime);
+			this.tabPageExport.Controls.Add(this.label2);
+			this.tabPageExport.Location = new Point(4, 23);
+			this.tabPageExport.Name = "tabPageExport";
+			this.tabPageExport.Padding = new Padding(3);
+			this.tabPageExport.Size = new Size(346, 305);
+			this.tabPageExport.TabIndex = 1;
+			this.tabPageExport.Text = "Export";
+			this.tabPageExport.UseVisualStyleBackColor = true;
 			// 
 			// label3
 			// 
@@ -886,8 +886,8 @@ namespace NZSDK_CSharpSample {
 			this.tabControl1.ResumeLayout(false);
 			this.tabPageGeneral.ResumeLayout(false);
 			this.tabPageGeneral.PerformLayout();
-			this.prbExport.ResumeLayout(false);
-			this.prbExport.PerformLayout();
+			this.tabPageExport.ResumeLayout(false);
+			this.tabPageExport.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -900,7 +900,7 @@ namespace NZSDK_CSharpSample {
 		private Label lblDeviceID;
 		private TabControl tabControl1;
 		private TabPage tabPageGeneral;
-		private TabPage prbExport;
+		private TabPage tabPageExport;
 		private Label label1;
 		private DateTimePicker dtpPlaybackTime;
 		private Button butPause;
