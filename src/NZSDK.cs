@@ -822,12 +822,12 @@ namespace NZSDK_CSharpSample
 		{
 			// Builds e.g. "refresh=1&speed=2&method=forward&date=2020-01-31&time=13-05-09"; time
 			// uses dashes, not colons.
-			string ptrCommand = string.Format
+			string strCommand = string.Format
 			(
 				"refresh={0}&speed={1}&method=forward&date={2}&time={3}",
 				( refresh ? 1 : 0 ), speed, playTime.ToString( "yyyy-MM-dd" ), playTime.ToString( "HH-mm-ss" )
 			);
-			IntPtr ptrString = Marshal.StringToHGlobalUni( ptrCommand );
+			IntPtr ptrString = Marshal.StringToHGlobalUni( strCommand );
 			bool result = Command( Commands.PlaybackPlay, new IntPtr( deviceId ), IntPtr.Zero, ptrString );
 			Marshal.FreeHGlobal( ptrString );
 			return result;
@@ -835,12 +835,12 @@ namespace NZSDK_CSharpSample
 
 		public bool PlaybackPlayBackward( int deviceId, DateTime playTime, int speed, bool refresh )
 		{
-			string ptrCommand = string.Format
+			string strCommand = string.Format
 			(
 				"refresh={0}&speed={1}&method=backward&date={2}&time={3}",
 				( refresh ? 1 : 0 ), speed, playTime.ToString( "yyyy-MM-dd" ), playTime.ToString( "HH-mm-ss" )
 			);
-			IntPtr ptrString = Marshal.StringToHGlobalUni( ptrCommand );
+			IntPtr ptrString = Marshal.StringToHGlobalUni( strCommand );
 			bool result = Command( Commands.PlaybackPlay, new IntPtr( deviceId ), IntPtr.Zero, ptrString );
 			Marshal.FreeHGlobal( ptrString );
 			return result;
