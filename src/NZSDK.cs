@@ -581,7 +581,7 @@ namespace NZSDK_CSharpSample
 			// out : xmlBuffer length
 			IntPtr ptrXmlLength = Marshal.AllocHGlobal( 4 );
 			// Starts the length at zero so a failed call leaves a defined value in place; the
-			// length is read back but the string is taken up to its terminator instead.
+			// string is taken up to its terminator, not by this length.
 			Marshal.WriteInt32( ptrXmlLength, 0 );
 
 			// out : xmlBuffer address, starting as a null address of pointer size
@@ -593,7 +593,6 @@ namespace NZSDK_CSharpSample
 			bool ret = Command( Commands.GetDatas, new IntPtr( (int)type ), ptrXmlBuffer, ptrXmlLength );
 
 			// release xmlBuffer data buffer
-			int xmlLength = Marshal.ReadInt32( ptrXmlLength );
 			// The native call writes the address of its own buffer into the pinned slot; that
 			// buffer is read as an ANSI string and must go back through NZ_VMS_ReleaseData, not
 			// FreeHGlobal. A call that writes no address leaves the slot null: a null string
@@ -736,7 +735,7 @@ namespace NZSDK_CSharpSample
 			// there is nothing to release.
 			Marshal.StructureToPtr( position, ptrPositionBuffer, true );
 
-			bool result = Command( Commands.PtzSetPosition, new IntPtr( channel ), new IntPtr( 1 ), ptrPositionBuffer );
+			Command( Commands.PtzSetPosition, new IntPtr( channel ), new IntPtr( 1 ), ptrPositionBuffer );
 			Marshal.FreeHGlobal( ptrPositionBuffer );
 		}
 

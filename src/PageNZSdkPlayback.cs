@@ -40,8 +40,8 @@ namespace NZSDK_CSharpSample {
 				if (sdk == null)
 					return;
 
-				txtDeviceID.Text = NZSDK_CSharpSample.Properties.Settings.Default.NZSDK_NvrPlaybackLastDeviceId;
-				txtNrsID.Text = NZSDK_CSharpSample.Properties.Settings.Default.NZSDK_NvrPlaybackLastNrsId;
+				txtDeviceID.Text = Properties.Settings.Default.NZSDK_NvrPlaybackLastDeviceId;
+				txtNrsID.Text = Properties.Settings.Default.NZSDK_NvrPlaybackLastNrsId;
 			}
 		}
 
@@ -140,13 +140,13 @@ namespace NZSDK_CSharpSample {
 											// An out-of-range field from the stream makes this constructor
 											// throw on the worker thread.
 											playTime = new DateTime(
-												(Int32)stream.SystemTime.Year,
-												(Int32)stream.SystemTime.Month,
-												(Int32)stream.SystemTime.Day,
-												(Int32)stream.SystemTime.Hour,
-												(Int32)stream.SystemTime.Minute,
-												(Int32)stream.SystemTime.Second,
-												(Int32)stream.SystemTime.Milliseconds);
+												stream.SystemTime.Year,
+												stream.SystemTime.Month,
+												stream.SystemTime.Day,
+												stream.SystemTime.Hour,
+												stream.SystemTime.Minute,
+												stream.SystemTime.Second,
+												stream.SystemTime.Milliseconds);
 
 											UpdatePlayTime();
 										}
@@ -191,8 +191,7 @@ namespace NZSDK_CSharpSample {
 			if (InvokeRequired)
 				BeginInvoke(new MethodInvoker(() => { UpdateStreamStatus(); }));
 			else {
-				var status = String.Format("Resolution : {0} x {1}, Codec : {2}", videoWidth, videoHeight, videoCodec);
-				txtStreamStatus.Text = status;
+				txtStreamStatus.Text = String.Format("Resolution : {0} x {1}, Codec : {2}", videoWidth, videoHeight, videoCodec);
 			}
 		}
 
@@ -315,9 +314,9 @@ namespace NZSDK_CSharpSample {
 					streamDispatcher.Abort();
 				streamDispatcher = null;
 			} else {
-				NZSDK_CSharpSample.Properties.Settings.Default.NZSDK_NvrPlaybackLastDeviceId = txtDeviceID.Text;
-				NZSDK_CSharpSample.Properties.Settings.Default.NZSDK_NvrPlaybackLastNrsId = txtNrsID.Text;
-				NZSDK_CSharpSample.Properties.Settings.Default.Save();
+				Properties.Settings.Default.NZSDK_NvrPlaybackLastDeviceId = txtDeviceID.Text;
+				Properties.Settings.Default.NZSDK_NvrPlaybackLastNrsId = txtNrsID.Text;
+				Properties.Settings.Default.Save();
 
 				butOpen.Enabled = false;
 				// The ID stays as opened until Close, which closes the playback by it.
@@ -398,8 +397,7 @@ namespace NZSDK_CSharpSample {
 		}
 
 		private void butExportBrowse_Click(object sender, EventArgs e) {
-			var dlg = folderBrowserDialog1.ShowDialog();
-			if (dlg != DialogResult.OK)
+			if (folderBrowserDialog1.ShowDialog() != DialogResult.OK)
 				return;
 
 			txtExportPath.Text = folderBrowserDialog1.SelectedPath;
@@ -437,7 +435,7 @@ namespace NZSDK_CSharpSample {
 				exportHandler = new NZSDK.ExportMessageHandler(OnExportMessages);
 
 				var item = cboFormat.SelectedItem as GenericItem;
-				bool result = sdk.ExportImage(
+				sdk.ExportImage(
 					DeviceID,
 					(NZSDK.ExportImageFormat)item.ItemValue,
 					dtpStartDateTime.Value,
