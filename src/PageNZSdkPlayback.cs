@@ -257,21 +257,15 @@ namespace NZSDK_CSharpSample {
 		private void OnExportFailed() {
 			if (InvokeRequired)
 				Invoke(new MethodInvoker(() => { OnExportFailed(); }));
-			else {
-				if (!butExportStart.Enabled) {
-					butExportStart.Enabled = true;
-				}
-			}
+			else
+				butExportStart.Enabled = true;
 		}
 
 		private void OnExportCanceled() {
 			if (InvokeRequired)
 				Invoke(new MethodInvoker(() => { OnExportCanceled(); }));
-			else {
-				if (!butExportStart.Enabled) {
-					butExportStart.Enabled = true;
-				}
-			}
+			else
+				butExportStart.Enabled = true;
 		}
 		#endregion
 
